@@ -94,22 +94,22 @@ public class GameTests {
 
 	[Fact]
 	public void PersonMovesAnOfferedCoin () {
-		GameManager manager = Load (Human, Cpu, None, None);
-		Place ("RedCoin1", 57);
-		Place ("RedCoin3", 10);
+		GameManager manager = Load (None, Human, Cpu, None);
+		Place ("BlueCoin1", 70);
+		Place ("BlueCoin3", 20);
 		Roll (manager, 1);
-		PlayerLoop.Click ("RedCoin1");
-		Assert.Equal (57, C ("RedCoin1").CurrentTilePosition);
+		PlayerLoop.Click ("BlueCoin1");
+		Assert.Equal (70, C ("BlueCoin1").CurrentTilePosition);
 
-		PlayerLoop.Click ("RedCoin2");
-		Assert.Equal (1, C ("RedCoin2").CurrentTilePosition);
-		Assert.Equal (Coin.PawnType.Red, Coin.CurrentTurn);
+		PlayerLoop.Click ("BlueCoin2");
+		Assert.Equal (14, C ("BlueCoin2").CurrentTilePosition);
+		Assert.Equal (Coin.PawnType.Blue, Coin.CurrentTurn);
 		Assert.True (AppController.isDiceReadyToRoll);
-		Assert.False (C ("RedCoin3").TakeInput);
+		Assert.False (C ("BlueCoin3").TakeInput);
 
 		Roll (manager, 1);
-		PlayerLoop.Click ("RedCoin3");
-		Assert.Equal (11, C ("RedCoin3").CurrentTilePosition);
+		PlayerLoop.Click ("BlueCoin3");
+		Assert.Equal (21, C ("BlueCoin3").CurrentTilePosition);
 	}
 
 	[Fact]
