@@ -126,7 +126,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void LandingOnACoinOfTrackSendsItToTheStart () {
+	public void LandingOnAnotherColoursCoinSendsItToTheStart () {
 		GameManager manager = Load (Human, Human, Human, Human);
 		Place ("RedCoin1", 24);
 		Place ("BlueCoin1", 27);
