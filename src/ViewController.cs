@@ -39,7 +39,7 @@ public class ViewController : MonoBehaviour {
 
 		for (int i = 0; i < AppController.NumOfCoins; ++i) {
 
-			if (square > 0 && Square (coins [i].GetComponent<Coin> ()) == square) {
+			if (StandsOn (coins [i], square)) {
 
 				coins [i].GetComponent<Coin> ().CurrentTilePosition = 0;
 
@@ -54,11 +54,16 @@ public class ViewController : MonoBehaviour {
 	bool IsOn (GameObject[] coins, int square) {
 
 		for (int i = 0; i < AppController.NumOfCoins; ++i) {
-			if (square > 0 && Square (coins [i].GetComponent<Coin> ()) == square) {
+			if (StandsOn (coins [i], square)) {
 				return true;
 			}
 		}
 		return false;
+	}
+
+	static bool StandsOn (GameObject coin, int square) {
+
+		return square > 0 && Square (coin.GetComponent<Coin> ()) == square;
 	}
 
 	//The square of the shared track a coin stands on; 0 at the start or on its final path
