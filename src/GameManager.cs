@@ -838,11 +838,15 @@ public class GameManager : MonoBehaviour {
 		// Once the game is over no further turn is started.
 		if (!AppController.IsGameOver) {
 
-			// All dice are hidden first, so only the next player's dice is shown again.
+			// All dice and glows are hidden first, so only the next player's are shown again.
 			DiceGreen.SetActive (false);
 			DiceBlue.SetActive (false);
 			DiceRed.SetActive (false);
 			DiceYellow.SetActive (false);
+			GreenGlow.SetActive (false);
+			BlueGlow.SetActive (false);
+			RedGlow.SetActive (false);
+			YellowGlow.SetActive (false);
 
 
 			if (Coin.CurrentTurn == Coin.PawnType.Red) {
