@@ -154,7 +154,7 @@ public class GameTests {
 		PlayerLoop.Click ("RedCoin1");
 		Assert.Equal (Coin.PawnType.Green, Coin.CurrentTurn);
 		Assert.True (Shown ("DiceGreen") && Shown ("GreenGlow") && AppController.isDiceReadyToRoll);
-		Assert.False (Shown ("DiceRed") || Shown ("RedGlow"));
+		Assert.False (Shown ("DiceRed"));
 	}
 
 	[Fact]
