@@ -897,7 +897,7 @@ public class GameManager : MonoBehaviour {
 			
 			} else if (Coin.CurrentTurn == Coin.PawnType.Blue) {
 
-				bool isBlueMove = false;
+				bool isSomeCoinMove = false;
 
 				Coin.CurrentTurn = Coin.PawnType.Yellow;
 
@@ -907,11 +907,11 @@ public class GameManager : MonoBehaviour {
 					for (int i = 0; i < AppController.NumOfCoins; ++i) {
 
 						if (gameObjects [i].GetComponent<Coin> ().CurrentTilePosition < gameObjects [i].GetComponent<Coin> ().FinalPosition) {
-							isBlueMove = true;
+							isSomeCoinMove = true;
 						}
 					}
 
-					if (isBlueMove) {
+					if (isSomeCoinMove) {
 
 						YellowGlow.SetActive (true);
 
@@ -926,7 +926,7 @@ public class GameManager : MonoBehaviour {
 					} else {
 						TurnUpdate ();
 
-						isBlueMove = false;
+						isSomeCoinMove = false;
 					}
 
 				}else{
@@ -938,18 +938,18 @@ public class GameManager : MonoBehaviour {
 
 				Coin.CurrentTurn = Coin.PawnType.Green;
 
-				bool isYellowMove = false;
+				bool isSomeCoinMove = false;
 				if (UserSelection.GreenPlayerState != UserSelection.PlayerState.None) {
 					GameObject[] gameObjects = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenCoins;
 
 					for (int i = 0; i < AppController.NumOfCoins; ++i) {
 
 						if (gameObjects [i].GetComponent<Coin> ().CurrentTilePosition < gameObjects [i].GetComponent<Coin> ().FinalPosition) {
-							isYellowMove = true;
+							isSomeCoinMove = true;
 						}
 					}
 
-					if (isYellowMove) {
+					if (isSomeCoinMove) {
 
 						GreenGlow.SetActive (true);
 
@@ -964,7 +964,7 @@ public class GameManager : MonoBehaviour {
 					} else {
 						
 						TurnUpdate ();
-						isYellowMove = false;
+						isSomeCoinMove = false;
 					}
 
 				}else{
@@ -973,7 +973,7 @@ public class GameManager : MonoBehaviour {
 			
 			} else if (Coin.CurrentTurn == Coin.PawnType.Green) {
 				
-				bool isGreenMove = false;
+				bool isSomeCoinMove = false;
 
 				Coin.CurrentTurn = Coin.PawnType.Red;
 
@@ -983,11 +983,11 @@ public class GameManager : MonoBehaviour {
 					for (int i = 0; i < AppController.NumOfCoins; ++i) {
 
 						if (gameObjects [i].GetComponent<Coin> ().CurrentTilePosition < gameObjects [i].GetComponent<Coin> ().FinalPosition) {
-							isGreenMove = true;
+							isSomeCoinMove = true;
 						}
 					}
 
-					if (isGreenMove) {
+					if (isSomeCoinMove) {
 
 						RedGlow.SetActive (true);
 
@@ -1005,7 +1005,7 @@ public class GameManager : MonoBehaviour {
 
 						TurnUpdate ();
 
-						isGreenMove = false;
+						isSomeCoinMove = false;
 					}
 
 				}else{
