@@ -332,7 +332,7 @@ public class GameManager : MonoBehaviour {
 
 
 		//if any guti is gotting input
-		int isCountInput =0;
+		int inputCount =0;
 
 		//countinng total number of available
 		for (int i = 0; i < AppController.NumOfCoins; ++i) {
@@ -343,7 +343,7 @@ public class GameManager : MonoBehaviour {
 			// flags would be counted.
 			if (gameObjects [i].GetComponent<Coin> ().TakeInput) {
 
-				++isCountInput;
+				++inputCount;
 			}
 
 
@@ -352,7 +352,7 @@ public class GameManager : MonoBehaviour {
 
 
 		//If no guti is getting input then turn goes to next player
-		if (isCountInput <= 0) {
+		if (inputCount <= 0) {
 
              // The one-second delay lets the rolled value stay on screen before the turn moves on.
              Invoke ("TurnUpdate", 1.0f);
