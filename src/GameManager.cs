@@ -497,11 +497,9 @@ public class GameManager : MonoBehaviour {
 					int newValue = pawnObjs [i].GetComponent<Coin> ().CurrentTilePosition + AppController.DiceRandomNumber;
 
 					// These three results hold the checks against the three opponent colours.
-					// Their names follow Red's view, so for other turns they refer to different
-					// colours.
-					bool isTrueGreen = false;
-					bool isTrueBlue = false;
-					bool isTrueYellow = false;
+					bool canKillFirstOpponent = false;
+					bool canKillSecondOpponent = false;
+					bool canKillThirdOpponent = false;
 
 
 					//Calculation Movemet for other scenarios
@@ -513,39 +511,39 @@ public class GameManager : MonoBehaviour {
 						//Game manager is calculating movemnt according to its respective player
 						if (Coin.CurrentTurn == Coin.PawnType.Red) {
 
-							isTrueGreen = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
 
-							isTrueBlue = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
 
-							isTrueYellow = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
 
 						} if (Coin.CurrentTurn == Coin.PawnType.Green) {
 
-							isTrueGreen = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
 
-							isTrueBlue = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
 
-							isTrueYellow = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
 
 						}
 
 						if (Coin.CurrentTurn == Coin.PawnType.Blue) {
 
-							isTrueGreen = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
 
-							isTrueBlue = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
 
-							isTrueYellow = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
 
 						}
 
 						if (Coin.CurrentTurn == Coin.PawnType.Yellow) {
 
-							isTrueGreen = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
 
-							isTrueBlue = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
 
-							isTrueYellow = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
 
 						}
 
@@ -558,45 +556,45 @@ public class GameManager : MonoBehaviour {
 					//Calculating the first scenarios
 						if (Coin.CurrentTurn == Coin.PawnType.Red) {
 
-							isTrueGreen = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
 
-							isTrueBlue = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
 
-							isTrueYellow = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
 
 						} if (Coin.CurrentTurn == Coin.PawnType.Green) {
 
-							isTrueGreen = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
 
-							isTrueBlue = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
 
-							isTrueYellow = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
 
 						}
 
 						if (Coin.CurrentTurn == Coin.PawnType.Blue) {
 
-							isTrueGreen = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
 
-							isTrueBlue = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
 
-							isTrueYellow = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
 
 						}
 
 						if (Coin.CurrentTurn == Coin.PawnType.Yellow) {
 
-							isTrueGreen = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
 
-							isTrueBlue = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
 
-							isTrueYellow = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
 
 						}
 					}
 
 					//Updating this AI only if killing is present in any gutti
-					if (isTrueGreen || isTrueBlue || isTrueYellow) {
+					if (canKillFirstOpponent || canKillSecondOpponent || canKillThirdOpponent) {
 					
 						// Capturing takes priority. The first coin in array order that can capture
 						// is moved, and the search stops.
