@@ -511,39 +511,39 @@ public class GameManager : MonoBehaviour {
 						//Game manager is calculating movemnt according to its respective player
 						if (Coin.CurrentTurn == Coin.PawnType.Red) {
 
-							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsGreenCoinOn (newValue);
 
-							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsBlueCoinOn (newValue);
 
-							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsYellowCoinOn (newValue);
 
 						} if (Coin.CurrentTurn == Coin.PawnType.Green) {
 
-							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsRedCoinOn (newValue);
 
-							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsBlueCoinOn (newValue);
 
-							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsYellowCoinOn (newValue);
 
 						}
 
 						if (Coin.CurrentTurn == Coin.PawnType.Blue) {
 
-							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsGreenCoinOn (newValue);
 
-							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsRedCoinOn (newValue);
 
-							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsYellowCoinOn (newValue);
 
 						}
 
 						if (Coin.CurrentTurn == Coin.PawnType.Yellow) {
 
-							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsGreenCoinOn (newValue);
 
-							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsBlueCoinOn (newValue);
 
-							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsRedCoinOn (newValue);
 
 						}
 
@@ -556,39 +556,39 @@ public class GameManager : MonoBehaviour {
 					//Calculating the first scenarios
 						if (Coin.CurrentTurn == Coin.PawnType.Red) {
 
-							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsGreenCoinOn (newValue);
 
-							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsBlueCoinOn (newValue);
 
-							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsYellowCoinOn (newValue);
 
 						} if (Coin.CurrentTurn == Coin.PawnType.Green) {
 
-							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsRedCoinOn (newValue);
 
-							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsBlueCoinOn (newValue);
 
-							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsYellowCoinOn (newValue);
 
 						}
 
 						if (Coin.CurrentTurn == Coin.PawnType.Blue) {
 
-							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsGreenCoinOn (newValue);
 
-							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsRedCoinOn (newValue);
 
-							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsYellowCoinOn (newValue);
 
 						}
 
 						if (Coin.CurrentTurn == Coin.PawnType.Yellow) {
 
-							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValuesAi (newValue);
+							canKillFirstOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsGreenCoinOn (newValue);
 
-							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValuesAi (newValue);
+							canKillSecondOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsBlueCoinOn (newValue);
 
-							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValuesAi (newValue);
+							canKillThirdOpponent = GameObject.Find ("ViewController").GetComponent<ViewController> ().IsRedCoinOn (newValue);
 
 						}
 					}
@@ -1021,28 +1021,28 @@ public class GameManager : MonoBehaviour {
 		//Gameobject controlling choice fo the movement to make other player ineligible for that value
 		if (Coin.CurrentTurn == Coin.PawnType.Red) {
 
-			GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValues (obj);
-			GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValues (obj);
-			GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValues (obj);
+			GameObject.Find ("ViewController").GetComponent<ViewController> ().KillYellowCoinsOn (obj);
+			GameObject.Find ("ViewController").GetComponent<ViewController> ().KillBlueCoinsOn (obj);
+			GameObject.Find ("ViewController").GetComponent<ViewController> ().KillGreenCoinsOn (obj);
 
 		} else if (Coin.CurrentTurn == Coin.PawnType.Green) {
 
-			GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValues (obj);
-			GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValues (obj);
-			GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValues (obj);
+			GameObject.Find ("ViewController").GetComponent<ViewController> ().KillRedCoinsOn (obj);
+			GameObject.Find ("ViewController").GetComponent<ViewController> ().KillBlueCoinsOn (obj);
+			GameObject.Find ("ViewController").GetComponent<ViewController> ().KillYellowCoinsOn (obj);
 
 
 		} else if (Coin.CurrentTurn == Coin.PawnType.Blue) {
 
-			GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValues (obj);
-			GameObject.Find ("ViewController").GetComponent<ViewController> ().YellowValues (obj);
-			GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValues (obj);
+			GameObject.Find ("ViewController").GetComponent<ViewController> ().KillRedCoinsOn (obj);
+			GameObject.Find ("ViewController").GetComponent<ViewController> ().KillYellowCoinsOn (obj);
+			GameObject.Find ("ViewController").GetComponent<ViewController> ().KillGreenCoinsOn (obj);
 
 		} else if (Coin.CurrentTurn == Coin.PawnType.Yellow) {
 
-			GameObject.Find ("ViewController").GetComponent<ViewController> ().RedValues (obj);
-			GameObject.Find ("ViewController").GetComponent<ViewController> ().BlueValues (obj);
-			GameObject.Find ("ViewController").GetComponent<ViewController> ().GreenValues (obj);
+			GameObject.Find ("ViewController").GetComponent<ViewController> ().KillRedCoinsOn (obj);
+			GameObject.Find ("ViewController").GetComponent<ViewController> ().KillBlueCoinsOn (obj);
+			GameObject.Find ("ViewController").GetComponent<ViewController> ().KillGreenCoinsOn (obj);
 		
 		}
 

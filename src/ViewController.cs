@@ -12,16 +12,16 @@ public class ViewController : MonoBehaviour {
 
 
 	//Sends each coin of a colour on obj's square back to the start
-	public void RedValues (GameObject obj) { KillOn (RedCoins, obj); }
-	public void BlueValues (GameObject obj) { KillOn (BlueCoins, obj); }
-	public void YellowValues (GameObject obj) { KillOn (YellowCoins, obj); }
-	public void GreenValues (GameObject obj) { KillOn (GreenCoins, obj); }
+	public void KillRedCoinsOn (GameObject obj) { KillOn (RedCoins, obj); }
+	public void KillBlueCoinsOn (GameObject obj) { KillOn (BlueCoins, obj); }
+	public void KillYellowCoinsOn (GameObject obj) { KillOn (YellowCoins, obj); }
+	public void KillGreenCoinsOn (GameObject obj) { KillOn (GreenCoins, obj); }
 
 	//Whether a coin of a colour stands on the square
-	public bool RedValuesAi (int square) { return IsOn (RedCoins, square); }
-	public bool BlueValuesAi (int square) { return IsOn (BlueCoins, square); }
-	public bool YellowValuesAi (int square) { return IsOn (YellowCoins, square); }
-	public bool GreenValuesAi (int square) { return IsOn (GreenCoins, square); }
+	public bool IsRedCoinOn (int square) { return IsOn (RedCoins, square); }
+	public bool IsBlueCoinOn (int square) { return IsOn (BlueCoins, square); }
+	public bool IsYellowCoinOn (int square) { return IsOn (YellowCoins, square); }
+	public bool IsGreenCoinOn (int square) { return IsOn (GreenCoins, square); }
 
 	public void AnimationAndInputOff () {
 
