@@ -26,7 +26,7 @@ public class GameManager : MonoBehaviour {
 	//Setting up intial parameter Once and Cpu Player
 	void Start () {
 
-		pawnObjs = new GameObject[4];
+		pawnObjs = new GameObject[AppController.NumOfCoins];
 		
 		// Starting the game here means the dice and players chosen in UserSelection must already
 		// be set before this object's Start runs.
@@ -117,7 +117,7 @@ public class GameManager : MonoBehaviour {
 		AppController.DiceRandomNumber = DiceNumber;
 
 		//Array of Gameobject to store movable coin of respective player
-		GameObject[] gameObjects = new GameObject[4];
+		GameObject[] gameObjects = new GameObject[AppController.NumOfCoins];
 
 
 
